@@ -25,6 +25,7 @@ namespace getCover
             this.status = new System.Windows.Forms.ToolStripStatusLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.picbox_thumb = new System.Windows.Forms.PictureBox();
+            this.button1 = new System.Windows.Forms.Button();
             this.statusStrip1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picbox_thumb)).BeginInit();
@@ -115,11 +116,22 @@ namespace getCover
             this.picbox_thumb.TabStop = false;
             this.picbox_thumb.Click += new System.EventHandler(this.picbox_thumb_Click);
             // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(117, 271);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(94, 38);
+            this.button1.TabIndex = 7;
+            this.button1.Text = "作者博客";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(504, 338);
+            this.Controls.Add(this.button1);
             this.Controls.Add(this.picbox_thumb);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.statusStrip1);
@@ -148,5 +160,6 @@ namespace getCover
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.ToolStripProgressBar processBar;
         private System.Windows.Forms.PictureBox picbox_thumb;
+        private System.Windows.Forms.Button button1;
     }
 }
