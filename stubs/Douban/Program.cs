@@ -56,14 +56,15 @@ namespace DoubanStandIn
             HttpListenerResponse response = context.Response;
             byte[] body;
             Match cover = Regex.Match(context.Request.Url.AbsolutePath, "^/lpic/s(\\d+)\\.jpg$");
+            string[] entry = Array.Find(_catalog, delegate (string[] e) { return cover.Success && e[0] == cover.Groups[1].Value; });
             if (context.Request.Url.AbsolutePath == "/subject_search")
             {
                 body = Encoding.UTF8.GetBytes(searchPage(context.Request.QueryString["search_text"] ?? string.Empty));
                 response.ContentType = "text/html; charset=utf-8";
             }
-            else if (cover.Success && find(cover.Groups[1].Value) != null)
+            else if (entry != null)
             {
-                body = coverImage(find(cover.Groups[1].Value)[2]);
+                body = coverImage(entry[2]);
                 response.ContentType = "image/jpeg";
             }
             else
@@ -74,11 +75,6 @@ namespace DoubanStandIn
             response.ContentLength64 = body.Length;
             response.OutputStream.Write(body, 0, body.Length);
             response.Close();
-        }
-
-        private static string[] find(string id)
-        {
-            return Array.Find(_catalog, delegate (string[] entry) { return entry[0] == id; });
         }
 
         // One thumbnail for each entry whose artist, album and titles hold every word of the key.
