@@ -12,7 +12,6 @@ namespace getCover
         public Form1()
         {
             InitializeComponent();
-            CheckForIllegalCrossThreadCalls = false;
             this.Text = string.Format("{0} {1} (author@coverfetch.example)",
                 getCover.Properties.Settings.Default.name,
                 getCover.Properties.Settings.Default.ver);
@@ -64,12 +63,14 @@ namespace getCover
             }
 
             processBar.Visible = true;
-            // The button stays disabled until doProcess finishes, so two workers never walk the
-            // list at once.
+            // Both buttons stay disabled until doProcess finishes, so two workers never walk the
+            // list at once and the list is not changed under it.
             btn_start.Enabled = false;
+            btn_select.Enabled = false;
 
             // Processing runs off the UI thread so the window keeps responding during network
-            // calls. A background thread does not keep the process alive after the form closes.
+            // calls, and each access to the controls is invoked on the UI thread. A background
+            // thread does not keep the process alive after the form closes.
             Thread thread = new Thread(new ThreadStart(doProcess));
             thread.IsBackground = true;
             thread.Start();
@@ -79,15 +80,20 @@ namespace getCover
         private void doProcess()
         {
             // The count is taken once, so items added while running are not processed.
-            int count = listbox_file_list.Items.Count;
+            int count = 0;
+            this.Invoke((MethodInvoker)delegate { count = listbox_file_list.Items.Count; });
             for (int i = 0; i < count; i++)
             {
                 // A failure on any file (no tag, no cover found, network error) skips only that
                 // file and the loop goes on.
                 try
                 {
-                    listbox_file_list.SelectedIndex = i;
-                    string fileName = listbox_file_list.Items[i].ToString();
+                    string fileName = null;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        listbox_file_list.SelectedIndex = i;
+                        fileName = listbox_file_list.Items[i].ToString();
+                    });
                     ID3v2 id3 = new ID3v2(fileName);//此MP3文件的绝对路径
 
                     ID3v2.ID3v2Info info = id3.getInfo();
@@ -95,8 +101,11 @@ namespace getCover
                     // The 2nd of 4 files gives 50, and the last file always gives 100. A file
                     // whose tag cannot be read leaves the bar where it was.
                     float percentage = ((float)(i + 1) / (float)count) * 100;
-                    processBar.Value = (int)percentage;
-                    status.Text = "正在处理：[" + info.artist + "] " + info.title;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        processBar.Value = (int)percentage;
+                        status.Text = "正在处理：[" + info.artist + "] " + info.title;
+                    });
 
                     Douban api = new Douban();
 
@@ -107,16 +116,29 @@ namespace getCover
 
                     id3.attachPicture(ms);
 
-                    // The preview is shown only after the picture has been embedded.
-                    picbox_thumb.Image = Image.FromStream(ms);
+                    // The preview is shown only after the picture has been embedded, and the
+                    // previous one is released.
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        Image old = picbox_thumb.Image;
+                        picbox_thumb.Image = Image.FromStream(ms);
+                        if (old != null)
+                        {
+                            old.Dispose();
+                        }
+                    });
                 }
                 catch
                 {
                 }
             }
-            status.Text = "完成";
-            btn_start.Enabled = true;
-            processBar.Visible = false;
+            this.Invoke((MethodInvoker)delegate
+            {
+                status.Text = "完成";
+                btn_start.Enabled = true;
+                btn_select.Enabled = true;
+                processBar.Visible = false;
+            });
             MessageBox.Show("处理完成", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 

@@ -56,10 +56,17 @@ namespace getCover
             StreamReader streamReader = new StreamReader
                 (response.GetResponseStream(), encoding);
 
-            string text = streamReader.ReadToEnd();
-
-            streamReader.Close();
-            response.Close();
+            string text;
+            try
+            {
+                text = streamReader.ReadToEnd();
+            }
+            finally
+            {
+                // Closed also when reading fails, so the connection is not held.
+                streamReader.Close();
+                response.Close();
+            }
             return text;
 
         } 

@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -134,6 +136,36 @@ namespace getCover.Tests
                 byte[] embedded = file.GetTag(TagLib.TagTypes.Id3v2).Pictures.Single().Data.Data;
                 Assert.Equal(ms.ToArray(), embedded);
                 Assert.Equal(new byte[] { 0xFF, 0xD8 }, embedded.Take(2));
+            }
+        }
+
+        [Fact]
+        public void fetchFromTheWindowTouchesItsControlsOnlyOnTheWindowsThread()
+        {
+            useStandIn();
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                ListBox list = (ListBox)form.Controls.Find("listbox_file_list", true)[0];
+                ToolStripItem status = ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items["status"];
+                List<int> threads = new List<int>();
+                list.SelectedIndexChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+                status.TextChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
+                list.Items.Add(mp3("w.mp3", "TAG", "Love of My Life", "Queen", "A Night at the Opera"));
+                Button start = (Button)form.Controls.Find("btn_start", true)[0];
+                start.Enabled = true;
+
+                start.PerformClick();
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (status.Text != "完成" && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+
+                Assert.Equal("完成", status.Text);
+                Assert.NotNull(((PictureBox)form.Controls.Find("picbox_thumb", true)[0]).Image);
+                Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
             }
         }
 
