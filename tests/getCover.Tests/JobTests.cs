@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -152,6 +153,8 @@ namespace getCover.Tests
                 list.SelectedIndexChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
                 status.TextChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
                 list.Items.Add(mp3("w.mp3", "TAG", "Love of My Life", "Queen", "A Night at the Opera"));
+                PictureBox thumb = (PictureBox)form.Controls.Find("picbox_thumb", true)[0];
+                Image before = thumb.Image;
                 Button start = (Button)form.Controls.Find("btn_start", true)[0];
                 start.Enabled = true;
 
@@ -164,7 +167,7 @@ namespace getCover.Tests
                 }
 
                 Assert.Equal("完成", status.Text);
-                Assert.NotNull(((PictureBox)form.Controls.Find("picbox_thumb", true)[0]).Image);
+                Assert.NotSame(before, thumb.Image);
                 Assert.All(threads, id => Assert.Equal(Thread.CurrentThread.ManagedThreadId, id));
             }
         }
