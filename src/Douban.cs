@@ -14,7 +14,7 @@ namespace getCover
         /// <summary>
         /// The captured id is put into this address to fetch the larger image of the same cover.
         /// </summary>
-        private string _doubanConverAddr = "http://www.douban.com/lpic/s{0}.jpg";
+        private string _doubanCoverAddr = "http://www.douban.com/lpic/s{0}.jpg";
         /**
          * 根据播放器上获取到的singerName, songName, albumName 获取页面URL
          * @param string singerName 歌手姓名
@@ -75,8 +75,7 @@ namespace getCover
 
             if (m.Success)
             {
-                Group group = m.Groups[1];
-                return string.Format(_doubanConverAddr, group);
+                return string.Format(_doubanCoverAddr, m.Groups[1]);
             }
             else
             {
