@@ -10,7 +10,7 @@ namespace getCover
         /// Zero marks the top-level call. It is never reset, so each Dir instance serves one scan
         /// only, and al keeps growing across calls.
         /// </summary>
-        public int token = 0;
+        public int subDirCount = 0;
 
         /**
          * 遍历目录
@@ -18,31 +18,29 @@ namespace getCover
          */
         public ArrayList GetAllDirList(string strBaseDir)
         {
-            DirectoryInfo getfile = new DirectoryInfo(strBaseDir);//基础目录
-            DirectoryInfo[] getdir = getfile.GetDirectories();
+            DirectoryInfo baseDir = new DirectoryInfo(strBaseDir);//基础目录
+            DirectoryInfo[] subDirs = baseDir.GetDirectories();
 
             // Top-level files are added only at depth zero. Each subfolder's files are added by
             // its parent's loop before recursing, so every file appears once.
-            if (token == 0)
+            if (subDirCount == 0)
             {
-                FileInfo[] getinfile = getfile.GetFiles();
-                for (int i = 0; i < getinfile.Length; i++)
+                FileInfo[] files = baseDir.GetFiles();
+                for (int i = 0; i < files.Length; i++)
                 {
-                    al.Add(getinfile[i].FullName);
+                    al.Add(files[i].FullName);
                 }
             }
-            for (int k = 0; k < getdir.Length; k++)
+            for (int k = 0; k < subDirs.Length; k++)
             {
-                token++;
-                DirectoryInfo getfile2 = new DirectoryInfo(getdir[k].FullName);
-                DirectoryInfo[] getdir2 = getfile2.GetDirectories();
-                FileInfo[] getinfile2 = getfile2.GetFiles();
-                for (int j = 0; j < getinfile2.Length; j++)
+                subDirCount++;
+                FileInfo[] subDirFiles = subDirs[k].GetFiles();
+                for (int j = 0; j < subDirFiles.Length; j++)
                 {
-                    al.Add(getinfile2[j].FullName);
+                    al.Add(subDirFiles[j].FullName);
                 }
                 //递归遍历
-                GetAllDirList(getdir[k].FullName);
+                GetAllDirList(subDirs[k].FullName);
             }
             return al;
         }
@@ -55,17 +53,17 @@ namespace getCover
         {
             ArrayList al = GetAllDirList(path);
             string ext;
-            ArrayList bl = new ArrayList();
+            ArrayList mp3List = new ArrayList();
             for (int i = 0; i < al.Count; i++)
             {
                 // The path is lowercased first so ".MP3" also matches.
                 ext = Path.GetExtension(al[i].ToString().ToLower());
                 if (ext == ".mp3")
                 {
-                    bl.Add(al[i]);
+                    mp3List.Add(al[i]);
                 }
             }
-            return bl;
+            return mp3List;
         }
     }
 }
