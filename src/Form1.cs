@@ -31,8 +31,8 @@ namespace getCover
                 txb_dir.Text = fd.Path;
                 string strBaseDir = txb_dir.Text;
                 listbox_file_list.Items.Clear();
-                Dir b = new Dir();
-                ArrayList al = b.getMp3List(strBaseDir);
+                Dir dir = new Dir();
+                ArrayList al = dir.getMp3List(strBaseDir);
                 status.Text = "共找到MP3文件：" + al.Count + " 个";
                 if (al.Count > 0)
                 {
@@ -100,7 +100,7 @@ namespace getCover
 
                     // The 2nd of 4 files gives 50, and the last file always gives 100. A file
                     // whose tag cannot be read leaves the bar where it was.
-                    float percentage = ((float)(i + 1) / (float)count) * 100;
+                    float percentage = (float)(i + 1) / count * 100;
                     this.Invoke((MethodInvoker)delegate
                     {
                         processBar.Value = (int)percentage;
