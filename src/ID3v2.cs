@@ -30,7 +30,7 @@ namespace getCover
         }
 
         /**
-         * get artist, titile, album from filePath
+         * get artist, title, album from filePath
          */
         public ID3v2Info getInfo()
         {
@@ -39,14 +39,14 @@ namespace getCover
                 throw new FileNotFoundException("Mp3 file is not exists", _filePath);
 
 
-            using (FileStream InputFile = new FileStream(_filePath, FileMode.Open, FileAccess.Read))
+            using (FileStream inputFile = new FileStream(_filePath, FileMode.Open, FileAccess.Read))
             {
                 // The layout is "TAG" at 0, then a 30-byte title at 3, artist at 33 and album at
                 // 63. A file shorter than 128 bytes makes this seek fail.
-                InputFile.Seek(-128, SeekOrigin.End);
-                InputFile.Read(fileContent, 0, 128); // The last 128 bytes of the file
+                inputFile.Seek(-128, SeekOrigin.End);
+                inputFile.Read(fileContent, 0, 128); // The last 128 bytes of the file
 
-                InputFile.Close();
+                inputFile.Close();
             }
 
             string tagSig = Encoding.Default.GetString(fileContent, 0, 3);
@@ -75,7 +75,7 @@ namespace getCover
             ID3Info info = new ID3Info(_filePath, true);
             // The MIME type is fixed to image/jpeg whatever was downloaded. Existing picture
             // frames are not removed here, so each call adds one more.
-            AttachedPictureFrame tmp = new AttachedPictureFrame(
+            AttachedPictureFrame picture = new AttachedPictureFrame(
                  FrameFlags.None,
                  "Name",
                  TextEncodings.Iso88591,
@@ -83,7 +83,7 @@ namespace getCover
                  AttachedPictureFrame.PictureTypes.Other,
                  memoryStream
               );
-            info.ID3v2Info.AttachedPictureFrames.Add(tmp);
+            info.ID3v2Info.AttachedPictureFrames.Add(picture);
             // Save writes the changed tag back to the file on disk.
             info.Save();
 
